@@ -1,0 +1,55 @@
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+[Serializable]
+public class Level9 : MonoBehaviour
+{
+	public virtual void Update()
+	{
+		// Checked every frame. The pumpkin array needs entries 0 to 8, one for each count below
+		// nine.
+		if (fruit < 9)
+		{
+			addBasket();
+		}
+		else
+		{
+			StartCoroutine(EndGame(3));
+		}
+	}
+
+	public virtual void addBasket()
+	{
+		engine.changeSprite(basket, pumpkin[fruit]);
+	}
+
+	public virtual IEnumerator EndGame(float time)
+	{
+		yield return new WaitForSeconds(time);
+		GameObject Game = GameObject.Find("explode");
+		((CanvasGroup)Game.GetComponent(typeof(CanvasGroup))).alpha = 1f;
+	}
+
+	public virtual void Main()
+	{
+	}
+
+	public Level9()
+	{
+	}
+
+	static Level9()
+	{
+	}
+
+	/// <summary>
+	/// Static, so the count is shared and is not reset here when the level reloads.
+	/// </summary>
+	[NonSerialized]
+	public static int fruit;
+	public Sprite[] pumpkin;
+	public Transform basket;
+}
