@@ -39,7 +39,7 @@ public class Level8 : MonoBehaviour
 		}
 		else
 		{
-			Drail2.transform.position = Drailpos[1];
+			Drail2.transform.position = Drailpos[2];
 		}
 	}
 
