@@ -17,7 +17,7 @@ namespace UnityStandIn
 		int placed;
 
 		public bool quit { get { return Application.quit; } }
-		public float time { get { return MonoBehaviour.time; } }
+		float time { get { return MonoBehaviour.time; } }
 
 		/// <summary>
 		/// Loads the level: arrays get the sizes named in arrays (none otherwise), and the fields

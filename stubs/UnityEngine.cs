@@ -96,11 +96,7 @@ namespace UnityEngine
 		public Vector3 position;
 
 		// Objects here have no parent, so the local position is the position.
-		public Vector3 localPosition
-		{
-			get { return position; }
-			set { position = value; }
-		}
+		public Vector3 localPosition { get { return position; } }
 	}
 
 	public class RectTransform : Transform
