@@ -28,7 +28,7 @@ public static class Play
 		return obj.GetComponent<CanvasGroup>().alpha == 1 ? "shown" : "hidden";
 	}
 
-	static string SpriteOf(Transform obj)
+	public static string SpriteOf(Transform obj)
 	{
 		return obj.GetComponent<Image>().sprite.name;
 	}

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 using UnityStandIn;
 using Xunit;
 
@@ -14,11 +13,6 @@ public class LevelTests
 	static float Panel()
 	{
 		return GameObject.Find("explode").GetComponent<CanvasGroup>().alpha;
-	}
-
-	static string SpriteOf(Transform obj)
-	{
-		return obj.GetComponent<Image>().sprite.name;
 	}
 
 	[Fact]
@@ -79,7 +73,7 @@ public class LevelTests
 	public void Level9()
 	{
 		Scene<Level9> s = Play.Level9();
-		Assert.Equal("pumpkin[8]", SpriteOf(s.level.basket));
+		Assert.Equal("pumpkin[8]", Play.SpriteOf(s.level.basket));
 		Assert.Equal(1, Panel());
 	}
 
@@ -88,7 +82,7 @@ public class LevelTests
 	{
 		Scene<Level10> s = Play.Level10();
 		Assert.Equal(6, s.level.babyCount);
-		Assert.Equal("bowlFull", SpriteOf(s.level.Bowl));
+		Assert.Equal("bowlFull", Play.SpriteOf(s.level.Bowl));
 		Assert.Equal(1, s.level.pig.GetComponent<CanvasGroup>().alpha);
 		Assert.Equal("eating", s.level.pig_ani.state);
 		Assert.Equal(1, Panel());
@@ -98,7 +92,7 @@ public class LevelTests
 	public void Level11()
 	{
 		Scene<Level11> s = Play.Level11();
-		Assert.Equal("eggSprite[9]", SpriteOf(s.level.Basket));
+		Assert.Equal("eggSprite[9]", Play.SpriteOf(s.level.Basket));
 		Assert.Equal(1, Panel());
 	}
 
@@ -106,8 +100,8 @@ public class LevelTests
 	public void Level12()
 	{
 		Scene<Level12> s = Play.Level12();
-		Assert.Equal("jacks[4]", SpriteOf(s.level.Basket2));
-		Assert.Equal("mangos[8]", SpriteOf(s.level.Basket1));
+		Assert.Equal("jacks[4]", Play.SpriteOf(s.level.Basket2));
+		Assert.Equal("mangos[8]", Play.SpriteOf(s.level.Basket1));
 		Assert.Equal(1, Panel());
 	}
 
