@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -76,7 +75,7 @@ public class Level8 : MonoBehaviour
 	public virtual void Set5()
 	{
 		((AudioSource)Arrow1.GetComponent(typeof(AudioSource))).Play();
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Nail added- ", nail[nailNum]), nailNum));
+		Debug.Log("Nail added- " + nail[nailNum] + nailNum);
 		// nailNum indexes one nail array shared by all four rails, so nail needs at least eight
 		// entries. Each placed nail reveals the next one.
 		nail[nailNum].alpha = 1;
