@@ -283,7 +283,7 @@ using UnityEngine.UI;
 		yield return new WaitForSeconds(time);
 		// The success panel is found by name, so a scene object named explode holding a
 		// CanvasGroup must exist.
-		CanvasGroup Game = (CanvasGroup)GameObject.Find("explode").GetComponent (typeof(CanvasGroup));
+		CanvasGroup Game = GameObject.Find("explode").GetComponent<CanvasGroup>();
 		Game.alpha = 1;
 		Game.interactable = true;
 		Game.blocksRaycasts = true;
@@ -316,9 +316,9 @@ using UnityEngine.UI;
 	/// </summary>
 	public virtual void Update() {
  		if(paddyCount == 1) {
-		if(mAlpha) ((CanvasGroup)Machine1.GetComponent (typeof(CanvasGroup))).alpha+=alphaSpeed;
+		if(mAlpha) Machine1.GetComponent<CanvasGroup>().alpha+=alphaSpeed;
 		} else {
-			if(mAlpha) ((CanvasGroup)Machine2.GetComponent (typeof(CanvasGroup))).alpha+=alphaSpeed;
+			if(mAlpha) Machine2.GetComponent<CanvasGroup>().alpha+=alphaSpeed;
 		}
 	}
 }

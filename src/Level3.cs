@@ -192,7 +192,7 @@ using UnityEngine.UI;
 			yield return new WaitForSeconds(time);
 			// Needs a scene object named explode with a CanvasGroup; making it opaque,
 			// interactable and raycast-blocking shows the panel.
-			CanvasGroup Game = (CanvasGroup)GameObject.Find("explode").GetComponent (typeof(CanvasGroup));
+			CanvasGroup Game = GameObject.Find("explode").GetComponent<CanvasGroup>();
 			Game.alpha = 1;
 			Game.interactable = true;
 			Game.blocksRaycasts = true;

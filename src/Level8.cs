@@ -45,7 +45,7 @@ public class Level8 : MonoBehaviour
 	public virtual void Set3()
 	{
 		engine.Visible(Rail1, true);
-		((AudioSource)Arrow1.GetComponent(typeof(AudioSource))).Play();
+		Arrow1.GetComponent<AudioSource>().Play();
 		engine.Drag(Drail2, false);
 		// The placed piece is parked far off-screen with dragging turned off, so it cannot be
 		// picked up again.
@@ -74,7 +74,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set5()
 	{
-		((AudioSource)Arrow1.GetComponent(typeof(AudioSource))).Play();
+		Arrow1.GetComponent<AudioSource>().Play();
 		Debug.Log("Nail added- " + nail[nailNum] + nailNum);
 		// nailNum indexes one nail array shared by all four rails, so nail needs at least eight
 		// entries. Each placed nail reveals the next one.
@@ -106,7 +106,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set7()
 	{
-		((AudioSource)Arrow1.GetComponent(typeof(AudioSource))).Play();
+		Arrow1.GetComponent<AudioSource>().Play();
 		nail[nailNum].alpha = 1;
 		nailNum++;
 		engine.Drag(Nail2, false);
@@ -144,7 +144,7 @@ public class Level8 : MonoBehaviour
 		engine.Visible(Hammer, false);
 		engine.Visible(Arrow2, false);
 		Hammer_ani1.Play("HammerFence");
-		((AudioSource)Hammer.GetComponent(typeof(AudioSource))).Play();
+		Hammer.GetComponent<AudioSource>().Play();
 		// Set10 runs only after this delay. It puts the hammer back and opens the next rail.
 		StartCoroutine(Hammer1(3.375f));
 	}
@@ -187,7 +187,7 @@ public class Level8 : MonoBehaviour
 	public virtual void Set13()
 	{
 		engine.Visible(Rail2, true);
-		((AudioSource)Arrow1.GetComponent(typeof(AudioSource))).Play();
+		Arrow1.GetComponent<AudioSource>().Play();
 		engine.Drag(Drail1, false);
 		Drail1.transform.position = new Vector3(-999, -999, 0);
 		engine.swapArrow(Arrow5, Arrow3);
@@ -214,7 +214,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set15()
 	{
-		((AudioSource)Arrow1.GetComponent(typeof(AudioSource))).Play();
+		Arrow1.GetComponent<AudioSource>().Play();
 		nail[nailNum].alpha = 1;
 		nailNum++;
 		engine.Drag(Nail3, false);
@@ -243,7 +243,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set17()
 	{
-		((AudioSource)Arrow1.GetComponent(typeof(AudioSource))).Play();
+		Arrow1.GetComponent<AudioSource>().Play();
 		nail[nailNum].alpha = 1;
 		nailNum++;
 		engine.Drag(Nail4, false);
@@ -276,7 +276,7 @@ public class Level8 : MonoBehaviour
 		engine.Visible(Hammer, false);
 		engine.Visible(Arrow5, false);
 		Hammer_ani2.Play("HammerFence");
-		((AudioSource)Hammer.GetComponent(typeof(AudioSource))).Play();
+		Hammer.GetComponent<AudioSource>().Play();
 		StartCoroutine(Hammer2(3.375f));
 	}
 
@@ -316,7 +316,7 @@ public class Level8 : MonoBehaviour
 	public virtual void Set23()
 	{
 		engine.Visible(Rail3, true);
-		((AudioSource)Arrow1.GetComponent(typeof(AudioSource))).Play();
+		Arrow1.GetComponent<AudioSource>().Play();
 		engine.Drag(Drail3, false);
 		Drail3.transform.position = new Vector3(-999, -999, 0);
 		engine.swapArrow(Arrow6, Arrow3);
@@ -343,7 +343,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set25()
 	{
-		((AudioSource)Arrow1.GetComponent(typeof(AudioSource))).Play();
+		Arrow1.GetComponent<AudioSource>().Play();
 		nail[nailNum].alpha = 1;
 		nailNum++;
 		engine.Drag(Nail5, false);
@@ -372,7 +372,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set27()
 	{
-		((AudioSource)Arrow1.GetComponent(typeof(AudioSource))).Play();
+		Arrow1.GetComponent<AudioSource>().Play();
 		nail[nailNum].alpha = 1;
 		nailNum++;
 		engine.Drag(Nail6, false);
@@ -405,7 +405,7 @@ public class Level8 : MonoBehaviour
 		engine.Visible(Hammer, false);
 		engine.Visible(Arrow6, false);
 		Hammer_ani3.Play("HammerFence");
-		((AudioSource)Hammer.GetComponent(typeof(AudioSource))).Play();
+		Hammer.GetComponent<AudioSource>().Play();
 		StartCoroutine(Hammer3(3.375f));
 	}
 
@@ -444,7 +444,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set33()
 	{
-		((AudioSource)Arrow1.GetComponent(typeof(AudioSource))).Play();
+		Arrow1.GetComponent<AudioSource>().Play();
 		engine.Visible(Rail4, true);
 		engine.Drag(Drail4, false);
 		Drail4.transform.position = new Vector3(-999, -999, 0);
@@ -472,7 +472,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set35()
 	{
-		((AudioSource)Arrow1.GetComponent(typeof(AudioSource))).Play();
+		Arrow1.GetComponent<AudioSource>().Play();
 		nail[nailNum].alpha = 1;
 		nailNum++;
 		engine.Drag(Nail7, false);
@@ -501,7 +501,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set37()
 	{
-		((AudioSource)Arrow1.GetComponent(typeof(AudioSource))).Play();
+		Arrow1.GetComponent<AudioSource>().Play();
 		nail[nailNum].alpha = 1;
 		nailNum++;
 		engine.Drag(Nail8, false);
@@ -534,7 +534,7 @@ public class Level8 : MonoBehaviour
 		engine.Visible(Hammer, false);
 		engine.Visible(Arrow7, false);
 		Hammer_ani4.Play("HammerFence");
-		((AudioSource)Hammer.GetComponent(typeof(AudioSource))).Play();
+		Hammer.GetComponent<AudioSource>().Play();
 		StartCoroutine(Hammer4(3.375f));
 	}
 
@@ -618,13 +618,13 @@ public class Level8 : MonoBehaviour
 
 		// GameObject.Find only finds active objects. The panel object must stay active, hidden by
 		// alpha, until this point.
-		CanvasGroup Game = (CanvasGroup) GameObject.Find("explode").GetComponent(typeof(CanvasGroup));
+		CanvasGroup Game = GameObject.Find("explode").GetComponent<CanvasGroup>();
 		Game.alpha = 1f;
 		// Setting interactable and blocksRaycasts lets the panel take clicks as well as show.
 		Game.interactable = true;
 		Game.blocksRaycasts = true;
 
-		((AudioSource)Nail1.GetComponent(typeof(AudioSource))).Play();
+		Nail1.GetComponent<AudioSource>().Play();
 	}
 
 	public virtual void Main()

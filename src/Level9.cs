@@ -30,7 +30,7 @@ public class Level9 : MonoBehaviour
 	{
 		yield return new WaitForSeconds(time);
 		GameObject Game = GameObject.Find("explode");
-		((CanvasGroup)Game.GetComponent(typeof(CanvasGroup))).alpha = 1f;
+		Game.GetComponent<CanvasGroup>().alpha = 1f;
 	}
 
 	public virtual void Main()
