@@ -31,8 +31,7 @@ public class Level8 : MonoBehaviour
 	{
 		// A return of 1 counts as a hit. Any other value sends the piece back to its recorded
 		// start.
-		int x = engine.checkHit(rail1_hit, Drail2);
-		if (x == 1)
+		if (engine.checkHit(rail1_hit, Drail2) == 1)
 		{
 			Set3();
 		}
@@ -61,8 +60,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set4()
 	{
-		int x = engine.checkHit(rail1_hit, Nail1);
-		if (x == 1)
+		if (engine.checkHit(rail1_hit, Nail1) == 1)
 		{
 			Set5();
 		}
@@ -93,8 +91,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set6()
 	{
-		int x = engine.checkHit(rail1_hit, Nail2);
-		if (x == 1)
+		if (engine.checkHit(rail1_hit, Nail2) == 1)
 		{
 			Set7();
 		}
@@ -124,8 +121,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set8()
 	{
-		int x = engine.checkHit(rail1_hit, Hammer);
-		if (x == 1)
+		if (engine.checkHit(rail1_hit, Hammer) == 1)
 		{
 			Set9();
 		}
@@ -173,8 +169,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set12()
 	{
-		int x = engine.checkHit(rail2_hit, Drail1);
-		if (x == 1)
+		if (engine.checkHit(rail2_hit, Drail1) == 1)
 		{
 			Set13();
 		}
@@ -201,8 +196,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set14()
 	{
-		int x = engine.checkHit(rail2_hit, Nail3);
-		if (x == 1)
+		if (engine.checkHit(rail2_hit, Nail3) == 1)
 		{
 			Set15();
 		}
@@ -230,8 +224,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set16()
 	{
-		int x = engine.checkHit(rail2_hit, Nail4);
-		if (x == 1)
+		if (engine.checkHit(rail2_hit, Nail4) == 1)
 		{
 			Set17();
 		}
@@ -259,8 +252,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set18()
 	{
-		int x = engine.checkHit(rail2_hit, Hammer);
-		if (x == 1)
+		if (engine.checkHit(rail2_hit, Hammer) == 1)
 		{
 			Set19();
 		}
@@ -302,8 +294,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set22()
 	{
-		int x = engine.checkHit(rail3_hit, Drail3);
-		if (x == 1)
+		if (engine.checkHit(rail3_hit, Drail3) == 1)
 		{
 			Set23();
 		}
@@ -330,8 +321,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set24()
 	{
-		int x = engine.checkHit(rail3_hit, Nail5);
-		if (x == 1)
+		if (engine.checkHit(rail3_hit, Nail5) == 1)
 		{
 			Set25();
 		}
@@ -359,8 +349,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set26()
 	{
-		int x = engine.checkHit(rail3_hit, Nail6);
-		if (x == 1)
+		if (engine.checkHit(rail3_hit, Nail6) == 1)
 		{
 			Set27();
 		}
@@ -388,8 +377,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set28()
 	{
-		int x = engine.checkHit(rail3_hit, Hammer);
-		if (x == 1)
+		if (engine.checkHit(rail3_hit, Hammer) == 1)
 		{
 			Set29();
 		}
@@ -431,8 +419,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set32()
 	{
-		int x = engine.checkHit(rail4_hit, Drail4);
-		if (x == 1)
+		if (engine.checkHit(rail4_hit, Drail4) == 1)
 		{
 			Set33();
 		}
@@ -459,8 +446,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set34()
 	{
-		int x = engine.checkHit(rail4_hit, Nail7);
-		if (x == 1)
+		if (engine.checkHit(rail4_hit, Nail7) == 1)
 		{
 			Set35();
 		}
@@ -488,8 +474,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set36()
 	{
-		int x = engine.checkHit(rail4_hit, Nail8);
-		if (x == 1)
+		if (engine.checkHit(rail4_hit, Nail8) == 1)
 		{
 			Set37();
 		}
@@ -517,8 +502,7 @@ public class Level8 : MonoBehaviour
 
 	public virtual void Set38()
 	{
-		int x = engine.checkHit(rail4_hit, Hammer);
-		if (x == 1)
+		if (engine.checkHit(rail4_hit, Hammer) == 1)
 		{
 			Set39();
 		}
