@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -9,7 +8,6 @@ using UnityEngine.UI;
 /// Runs the fence level as a fixed chain of steps. For each of four rails the player drags the
 /// rail, then two nails, then the hammer, and the hammer's animation finishes that rail.
 /// </summary>
-[Serializable]
 public class Level8 : MonoBehaviour
 {
 	public virtual void Start()

@@ -1,10 +1,7 @@
-using System;
 using System.Collections;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-[Serializable]
 public class Level9 : MonoBehaviour
 {
 	public virtual void Update()
@@ -33,22 +30,9 @@ public class Level9 : MonoBehaviour
 		Game.GetComponent<CanvasGroup>().alpha = 1f;
 	}
 
-	public virtual void Main()
-	{
-	}
-
-	public Level9()
-	{
-	}
-
-	static Level9()
-	{
-	}
-
 	/// <summary>
 	/// Static, so the count is shared and is not reset here when the level reloads.
 	/// </summary>
-	[NonSerialized]
 	public static int fruit;
 	public Sprite[] pumpkin;
 	public Transform basket;
