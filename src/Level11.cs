@@ -22,13 +22,13 @@ public class Level11 : MonoBehaviour
 		}
 	}
 	
-	public void addEgg(int jno)
+	public void addEgg(int eno)
 	{
-		int hit = engine.checkHit(Eggs[jno],eggHit);
+		int hit = engine.checkHit(Eggs[eno],eggHit);
 		if(hit == 1) 
 		{	
-			engine.Visible(Eggs[jno],false);
-			Eggs[jno].transform.position = new Vector3 (-999, -999, 0);
+			engine.Visible(Eggs[eno],false);
+			Eggs[eno].transform.position = new Vector3 (-999, -999, 0);
 			// eggSprite is indexed by the count before it increments, so its first sprite shows
 			// one egg; ten eggs need indices 0 to 9.
 			engine.changeSprite(Basket,eggSprite[ecount]);
@@ -36,7 +36,7 @@ public class Level11 : MonoBehaviour
 			Basket.GetComponent<AudioSource> ().Play ();
 			checkGame();
 		}	
-		else Eggs[jno].transform.position = eggPos[jno];
+		else Eggs[eno].transform.position = eggPos[eno];
 	}
 	
 	public void Drag()

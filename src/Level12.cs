@@ -48,20 +48,20 @@ public class Level12 : MonoBehaviour
 		else Jack[jno].transform.position = jackPos[jno];
 	}
 	
-	public void addMango(int jno)
+	public void addMango(int mno)
 	{
-		int hit = engine.checkHit(Mango[jno],Hit1);
+		int hit = engine.checkHit(Mango[mno],Hit1);
 		if(hit == 1) 
 		{
-			engine.Visible(Mango[jno],false);
-			Mango[jno].transform.position = new Vector3 (-999, -999, 0);
+			engine.Visible(Mango[mno],false);
+			Mango[mno].transform.position = new Vector3 (-999, -999, 0);
 			mcount++;
 			// mangos follows the same rule: eight mangoes need nine sprites, with index 0 unused.
 			engine.changeSprite(Basket1,mangos[mcount]);
 			Basket2.GetComponent<AudioSource> ().Play ();
 			checkGame();
 		}	
-		else Mango[jno].transform.position = mangoPos[jno];
+		else Mango[mno].transform.position = mangoPos[mno];
 	}
 
 	public void Drag()
